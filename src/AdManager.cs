@@ -50,6 +50,7 @@ public class AdManager : MonoBehaviour
          if (adState.Equals("incentivized_result_incomplete"))
             {
                 // The user did not watch the ad
+                adSuccess = null;
             }
 	            if (adState.Equals("available")) {
                 
@@ -160,7 +161,7 @@ public class AdManager : MonoBehaviour
         }
         else
         {
-            
+            adSuccess = null;
         }
     }
 

@@ -19,17 +19,13 @@ namespace Heyzap
     {
         public delegate void AdDisplayListener(string adState, string adTag);
         public static int shown;
-        static AdDisplayListener listener;
 
-        public static void SetDisplayListener(AdDisplayListener displayListener)
-        {
-            listener = displayListener;
-        }
+        // The scripts' interstitial listener does nothing, so it is not called.
+        public static void SetDisplayListener(AdDisplayListener displayListener) { }
 
         public static void Show()
         {
             shown++;
-            listener?.Invoke("show", null);
         }
     }
 

@@ -61,6 +61,16 @@ public class JobTests
         ads.showIncentivizedAd();
         Assert.Equal(GameState.end, game.state);
         Assert.Equal(1, game.bonus);
+        foreach (bool loaded in new[] { false, true })
+        {
+            HZIncentivizedAd.available = loaded;
+            HZIncentivizedAd.closeEarly = loaded;
+            ads.ShowIncentivizedAdForContinue();
+            ads.fetchIncentivizedAd();
+            ads.showIncentivizedAd();
+        }
+        Assert.Equal(GameState.end, game.state);
+        Assert.Equal(3, game.bonus);
     }
 
     [Fact]
