@@ -12,11 +12,11 @@ public class ReviveButtonScript : MonoBehaviour
         text.GetComponent<TextMeshProUGUI>().SetText(time.ToString());
         transform.localScale = new Vector3(1.5f,1.5f,1);
 
-        Sequence buttton = DOTween.Sequence();
+        Sequence button = DOTween.Sequence();
 
-        buttton.Append(transform.DOScale(1.3f, 0.5f).SetEase(Ease.InOutSine));
-        buttton.Append(transform.DOScale(1.5f, 0.5f).SetEase(Ease.InOutSine));
-        buttton.AppendCallback(() => {
+        button.Append(transform.DOScale(1.3f, 0.5f).SetEase(Ease.InOutSine));
+        button.Append(transform.DOScale(1.5f, 0.5f).SetEase(Ease.InOutSine));
+        button.AppendCallback(() => {
 
             if (time > 0)
                 time -= 1;
@@ -25,12 +25,12 @@ public class ReviveButtonScript : MonoBehaviour
         });
         // Six one-second pulses; the label steps 5,4,3,2,1,0 and the guard holds it at 0 through
         // the sixth pulse.
-        buttton.SetLoops(6);
+        button.SetLoops(6);
 
         Sequence outButton = DOTween.Sequence();
 
         // The pulse sequence is nested here, so it runs through outButton.
-        outButton.Append(buttton);
+        outButton.Append(button);
         outButton.Append(transform.DOScale(0f, 0.5f));
         outButton.AppendCallback(() => {
 
